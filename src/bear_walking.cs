@@ -21,6 +21,16 @@ public class bear_walking : MonoBehaviour
 	public GameObject bear01;
 	public float blurFalse_Time = 8f;
 
+	public virtual void Start()
+	{
+		player = GameObject.Find("PLAYER");
+		playerCamera = GameObject.Find("Player_Camera");
+		agent = GetComponent<NavMeshAgent>();
+		playerAnimator = player.GetComponent<Animator>();
+		// The bear's head faces the player's camera.
+		lookAt_target = playerCamera.transform;
+	}
+
 	/// <summary>
 	/// Every frame the bear chases the player and forces the camera to face it.
 	/// </summary>
