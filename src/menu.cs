@@ -60,9 +60,8 @@ public class menu : MonoBehaviour
         UnityEngine.Object.Destroy(save_RUS, save_text_lifetime);
         UnityEngine.Object.Destroy(save_ENG, save_text_lifetime);
         PlayerPrefs.SetInt("loaded_level_ID", Application.loadedLevel);
-        // With no saved "sound_vol" key GetFloat returns 0, so a first run starts muted until the
-        // volume is set.
-        AudioListener.volume = PlayerPrefs.GetFloat("sound_vol");
+        // With no saved "sound_vol" key the level plays at full volume, the engine's own default.
+        AudioListener.volume = PlayerPrefs.GetFloat("sound_vol", 1f);
         if (PlayerPrefs.GetString("Selected_Language") == "Russian")
         {
             RUS_menu.SetActive(true);
