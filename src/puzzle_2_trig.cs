@@ -18,8 +18,8 @@ private puzzle_2 _puzzle_2;
 	/// </summary>
 	public void OnTriggerEnter () {
 	
-	// Trigger 1 resets to 20 from any speed but 100.
-	if(nomber_of_trig == 1 && _puzzle_2.y_Rotation != 100)
+	// Trigger 1 resets to 20 from any speed but the solved 120.
+	if(nomber_of_trig == 1 && _puzzle_2.y_Rotation != 120)
 	{
 	_puzzle_2.y_Rotation = 20;
 	}

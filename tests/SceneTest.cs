@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityStandardAssets.Characters.FirstPerson;
 using Xunit;
@@ -59,6 +61,18 @@ public abstract class SceneTest
 		go.transform.position = at;
 		go.AddComponent<BoxCollider>().isTrigger = trigger;
 		return go;
+	}
+
+	/// <summary>Every unset public GameObject field gets a hidden object named after it, and every unset
+	/// AudioSource field a source, as the scene wires them.</summary>
+	protected static T Wire<T>(T script) where T : Component
+	{
+		foreach (FieldInfo f in typeof(T).GetFields().Where(f => f.GetValue(script) == null))
+			if (f.FieldType == typeof(GameObject))
+				f.SetValue(script, Go(f.Name, false));
+			else if (f.FieldType == typeof(AudioSource))
+				f.SetValue(script, Go(f.Name).AddComponent<AudioSource>());
+		return script;
 	}
 
 	protected static bool Gone(UnityEngine.Object obj) => obj == null;
