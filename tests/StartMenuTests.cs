@@ -36,4 +36,75 @@ public class StartMenuTests : SceneTest
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(level.menu.START_MESSAGE_RUS.activeSelf || level.menu.Start_background_RUS.activeSelf);
 	}
+
+	[Fact]
+	public void J2_StartMenuButtons()
+	{
+		StartMenuLevel level = new StartMenuLevel();
+		start_MENU m = level.menu;
+		Host.Run(1f);
+		level.canvas.SendMessage("LoadSaves");
+		Host.Frame();
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.True(m.sound_MENU_button.isPlaying);
+
+		level.canvas.SendMessage("Settings");
+		Assert.True(m.ENG_settings_Prefab.activeSelf);
+		level.canvas.SendMessage("Settings");
+		Assert.False(m.ENG_settings_Prefab.activeSelf);
+		level.canvas.SendMessage("Brightness");
+		Host.Frame();
+		Assert.True(m.brightness_ENG_pref.activeSelf);
+		level.canvas.SendMessage("Sound");
+		Host.Frame();
+		Assert.True(m.Sound_ENG_pref.activeSelf);
+		Assert.False(m.brightness_ENG_pref.activeSelf);
+		level.canvas.SendMessage("Difficulty_level");
+		Host.Frame();
+		Assert.True(m.dif_level_ENG_pref.activeSelf);
+		Assert.False(m.Sound_ENG_pref.activeSelf);
+		level.canvas.SendMessage("Difficulty_level");
+		Host.Frame();
+		Assert.False(m.dif_level_ENG_pref.activeSelf);
+
+		m.dif_easy_ENG_toggle.isOn = true;
+		m.dif_hard_ENG_toggle.isOn = m.dif_hard_RUS_toggle.isOn = false;
+		level.canvas.SendMessage("Difficulty_level_Easy");
+		Assert.Equal(0, PlayerPrefs.GetInt("dif_level"));
+		level.canvas.SendMessage("Difficulty_level_Hard");
+		Assert.Equal(0, PlayerPrefs.GetInt("dif_level"));
+		m.dif_hard_ENG_toggle.isOn = true;
+		level.canvas.SendMessage("Difficulty_level_Hard");
+		Assert.Equal(1, PlayerPrefs.GetInt("dif_level"));
+
+		level.canvas.SendMessage("Language");
+		Assert.Equal("Russian", PlayerPrefs.GetString("Selected_Language"));
+		Assert.True(m.RUS_start_menu.activeSelf);
+		Assert.False(m.ENG_start_menu.activeSelf);
+		level.canvas.SendMessage("Language");
+		Assert.True(m.ENG_start_menu.activeSelf);
+		Assert.False(m.RUS_start_menu.activeSelf);
+
+		level.canvas.SendMessage("GP");
+		Assert.StartsWith("https://play.google.com/", Host.openedURL);
+		level.canvas.SendMessage("ME");
+		Assert.StartsWith("http://homepage.example/", Host.openedURL);
+		Assert.False(Host.quitRequested);
+		level.canvas.SendMessage("Exit");
+		Assert.True(Host.quitRequested);
+		Assert.Equal(0, PlayerPrefs.GetInt("new_start_apk"));
+		Host.quitRequested = false;
+		Go("quit").AddComponent<quitGame>().SendMessage("QuitGame");
+		Assert.True(Host.quitRequested);
+
+		level.canvas.SendMessage("NewGame");
+		Host.Frame();
+		Assert.Equal(1, Application.loadedLevel);
+		PlayerPrefs.SetInt("loaded_level_ID", 4);
+		level = new StartMenuLevel();
+		Host.Frame();
+		level.canvas.SendMessage("LoadSaves");
+		Host.Frame();
+		Assert.Equal(4, Application.loadedLevel);
+	}
 }
