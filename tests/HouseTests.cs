@@ -113,4 +113,25 @@ public class HouseTests : SceneTest
 		chain.SendMessage("Main_Hint_3");
 		Assert.False(chain.main_hint_3.activeSelf);
 	}
+
+	[Fact]
+	public void Hints_OnlyOnEasy_InTheLanguage()
+	{
+		PlayerPrefs.SetInt("dif_level", 1);
+		GameObject scripts = Go("GENERAL_SCRIPTS");
+		hints_s4 fog = Wire(scripts.AddComponent<hints_s4>());
+		hints_s5 light = Wire(scripts.AddComponent<hints_s5>());
+		hints_s6 portal = Wire(scripts.AddComponent<hints_s6>());
+		Host.Run(10.1f);
+		scripts.SendMessage("Hint_2_s4_ON");
+		scripts.SendMessage("Hint_2_s5_ON");
+		Assert.False(fog.hint_1_s4.activeSelf || fog.hint_2_s4.activeSelf || light.hint_2_s5.activeSelf || portal.hint_s6.activeSelf);
+
+		PlayerPrefs.SetInt("dif_level", 0);
+		PlayerPrefs.SetString("Selected_Language", "Russian");
+		scripts.SendMessage("Hint_2_s4_ON");
+		scripts.SendMessage("Hint_2_s5_ON");
+		Assert.True(fog.hint_2_s4_RUS_text.activeSelf && light.hint_2_s5_RUS_text.activeSelf);
+		Assert.False(fog.hint_2_s4_ENG_text.activeSelf || light.hint_2_s5_ENG_text.activeSelf);
+	}
 }

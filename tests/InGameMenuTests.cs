@@ -85,4 +85,20 @@ public class InGameMenuTests : SceneTest
 		Host.Frame();
 		Assert.Equal(0, Application.loadedLevel);
 	}
+
+	[Fact]
+	public void Menu_InRussian()
+	{
+		PlayerPrefs.SetString("Selected_Language", "Russian");
+		menu m = Menu();
+		Host.Frame();
+		Assert.True(m.save_RUS.activeSelf && m.RUS_menu.activeSelf);
+		Assert.False(m.save_ENG.activeSelf || m.ENG_menu.activeSelf);
+		m.MenuOn();
+		m.Settings();
+		m.Control_InGAme();
+		Host.Frame();
+		Assert.True(m.RUS_settings_Prefab.activeSelf && m.Control_RUS_pref.activeSelf);
+		Assert.False(m.ENG_settings_Prefab.activeSelf || m.Control_ENG_pref.activeSelf);
+	}
 }

@@ -88,4 +88,21 @@ public class MelodyTests : SceneTest
 		Assert.True(tune.GO_FOG_2.activeSelf);
 		Assert.False(tune.GO_FOG_1.activeSelf || tune.window_particles.isPlaying || doors.enabled);
 	}
+
+	[Fact]
+	public void Melody_FarTapShowsTheTextForTwoSeconds()
+	{
+		PlayerPrefs.SetString("Selected_Language", "Russian");
+		Player(Vector3.zero);
+		melody tune = Wire(cam.gameObject.AddComponent<melody>());
+		tune.bear_OnHand_obj.AddComponent<Animator>();
+		Go("DOORS").AddComponent<Animator>();
+		GameObject picture = Box("picture_2", new Vector3(0f, 0f, 3f));
+		Host.Frame();
+		Tap(picture);
+		Assert.True(tune.TextTooFar_RUS.activeSelf);
+		Assert.False(tune.sound_2.isPlaying || tune.TextTooFar_ENG.activeSelf);
+		Host.Run(2.1f);
+		Assert.False(tune.TextTooFar_RUS.activeSelf);
+	}
 }

@@ -107,4 +107,23 @@ public class StartMenuTests : SceneTest
 		Host.Frame();
 		Assert.Equal(4, Application.loadedLevel);
 	}
+
+	[Fact]
+	public void Menus_FollowTheStoredLanguage()
+	{
+		Environment.SetEnvironmentVariable("LANG", "ru_RU.UTF-8");
+		StartMenuLevel level = new StartMenuLevel();
+		Host.Frame();
+		level.canvas.SendMessage("Settings");
+		level.canvas.SendMessage("Sound");
+		Host.Frame();
+		Assert.True(level.menu.RUS_settings_Prefab.activeSelf && level.menu.Sound_RUS_pref.activeSelf);
+		Assert.False(level.menu.ENG_settings_Prefab.activeSelf || level.menu.Sound_ENG_pref.activeSelf);
+
+		PlayerPrefs.SetString("Selected_Language", "German");
+		level.canvas.SendMessage("Language");
+		level.canvas.SendMessage("Settings");
+		Assert.Equal("German", PlayerPrefs.GetString("Selected_Language"));
+		Assert.True(level.menu.RUS_start_menu.activeSelf && level.menu.RUS_settings_Prefab.activeSelf);
+	}
 }
