@@ -21,7 +21,6 @@ public class CreatureTests : SceneTest
 		Player(Vector3.zero);
 		cam.transform.localPosition = new Vector3(0f, 0.8f, 0f);
 		cam.gameObject.AddComponent<player_fogRoom>();
-		player_fogRoom.camOnExit = false;
 		alienWP patrol = Creature<alienWP>(new Vector3(30f, 0f, 0f));
 		Vector3[] route = { Vector3.zero, new Vector3(30f, 0f, 0f), new Vector3(30f, 0f, 10f), new Vector3(40f, 0f, 10f), new Vector3(40f, 0f, 0f), new Vector3(35f, 0f, -5f) };
 		patrol.WPs = route.Select((p, i) => { GameObject wp = Go("WP" + i); wp.transform.position = p; return wp; }).ToArray();
@@ -61,5 +60,24 @@ public class CreatureTests : SceneTest
 		Assert.Equal(0, Application.loadedLevel);
 		Host.Run(2.6f);
 		Assert.Equal(3, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void Patrollers_StandDownWhenAnotherLifts()
+	{
+		Player(Vector3.zero);
+		cam.gameObject.AddComponent<player_fogRoom>();
+		GameObject[] route = new GameObject[6];
+		for (int i = 0; i < 6; i++)
+			route[i] = Go("WP" + i);
+		alienWP_2 catcher = Creature<alienWP_2>(new Vector3(0f, 0f, 3f));
+		alienWP first = Creature<alienWP>(new Vector3(0f, 0f, -20f));
+		alienWP_3 third = Creature<alienWP_3>(new Vector3(20f, 0f, 0f));
+		catcher.WPs = first.WPs = third.WPs = route;
+		Host.Run(0.5f);
+		Assert.True(alienWP_2.playerUp_2);
+		Assert.False(alienWP.playerUp || alienWP_3.playerUp_3);
+		Assert.True(Gone(first) && Gone(third));
+		Assert.False(Gone(catcher));
 	}
 }

@@ -9,7 +9,6 @@ public class FogRoomTests : SceneTest
 	{
 		Player(Vector3.zero);
 		cam.gameObject.AddComponent<player_fogRoom>();
-		player_fogRoom.camOnExit = false;
 		hints_s4 hints = Add<hints_s4>("GENERAL_SCRIPTS");
 		hints.hint_1_s4 = Go("hint_1_s4", false);
 		hints.hint_1_s4_RUS_text = Go("hint_1_s4_RUS_text", false);

@@ -36,6 +36,10 @@ public class PortalTests : SceneTest
 		Assert.Equal(10f, rings.speed_out_onStart);
 		Assert.True(slow.trig_sound.activeSelf && Gone(slow));
 
+		key.transform.position = new Vector3(10f, 0f, -0.5f);
+		Host.Run(0.1f);
+		Assert.False(rings.portal || zone.post_particle.activeSelf);
+		key.transform.position = new Vector3(10f, 0f, -5f);
 		Tap(button);
 		Assert.True(panel.TextTooFar_ENG.activeSelf && rings.startRot);
 		player.transform.position = new Vector3(0f, 0f, 18f);

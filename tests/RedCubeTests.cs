@@ -15,6 +15,8 @@ public class RedCubeTests : SceneTest
 		cubeRed_place_2_trig second = Wire(place2.AddComponent<cubeRed_place_2_trig>());
 		Host.Frame();
 
+		Tap(place2);
+		Assert.False(second.blackDoorOpen || second.CubeRED_2.activeSelf || second.TextTooFar_ENG.activeSelf);
 		Tap(place1);
 		Assert.True(hand.cubeRED_OnHand && first.cubeIsNotInPlace && first.Particles_cubRED_place_1.activeSelf && first.sound_cube_1.isPlaying);
 		Assert.False(first.CubeRED_1.activeSelf);

@@ -22,6 +22,9 @@ public abstract class SceneTest
 		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "playerprefs-test-" + Environment.ProcessId + ".txt"));
 		Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
 		Host.Reset();
+		// A fresh launch: the scripts' static fields hold their initial values again.
+		foreach (FieldInfo f in typeof(menu).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)))
+			f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 	}
 
 	protected static GameObject Go(string name, bool active = true)
