@@ -37,7 +37,7 @@ namespace UnityEngine
 		public bool enabled { get; set; } = true;
 
 		/// <summary>One material per renderer.</summary>
-		public Material material { get => own ??= new Material(); set => own = value; }
+		public Material material => own ??= new Material();
 
 		internal override Component Copy()
 		{
