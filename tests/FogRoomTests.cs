@@ -9,13 +9,7 @@ public class FogRoomTests : SceneTest
 	{
 		Player(Vector3.zero);
 		cam.gameObject.AddComponent<player_fogRoom>();
-		hints_s4 hints = Add<hints_s4>("GENERAL_SCRIPTS");
-		hints.hint_1_s4 = Go("hint_1_s4", false);
-		hints.hint_1_s4_RUS_text = Go("hint_1_s4_RUS_text", false);
-		hints.hint_1_s4_ENG_text = Go("hint_1_s4_ENG_text", false);
-		hints.hint_2_s4 = Go("hint_2_s4", false);
-		hints.hint_2_s4_RUS_text = Go("hint_2_s4_RUS_text", false);
-		hints.hint_2_s4_ENG_text = Go("hint_2_s4_ENG_text", false);
+		hints_s4 hints = Wire(Add<hints_s4>("GENERAL_SCRIPTS"));
 		GameObject window = Box("trig_of_window", new Vector3(0f, 0f, 10f), true);
 		window.SetActive(false);
 		GameObject sun = Go("sun");
@@ -23,15 +17,8 @@ public class FogRoomTests : SceneTest
 		window.AddComponent<trig_of_window>()._sun = sun;
 		GameObject place2 = Box("CubeRED_PLACE_2", new Vector3(0f, 0f, 6f));
 		CubeRED_FOG_place_2 second = place2.AddComponent<CubeRED_FOG_place_2>();
-		second.CubeRED_2 = Go("CubeRED_2", false);
 		second.trig_of_window = window;
-		second.Particles_cubRED_place_2 = Go("Particles_cubRED_place_2", false);
-		second.cubeRED_OnHAND = Go("cubeRED_OnHAND", false);
-		second.TextTooFar_RUS = Go("TextTooFar_RUS", false);
-		second.TextTooFar_ENG = Go("TextTooFar_ENG", false);
-		second.sound_cube_2 = place2.AddComponent<AudioSource>();
-		second.sound_CUBE_OFF_point = Go("sound_CUBE_OFF_point");
-		second.sound_SUN = Go("sound_SUN", false);
+		Wire(second).sound_CUBE_OFF_point.SetActive(true);
 		GameObject place1 = Box("CubeRED_PLACE_1", new Vector3(0f, 0f, 1f));
 		CubeRED_FOG_place_1 first = place1.AddComponent<CubeRED_FOG_place_1>();
 		first.CubeRED_1 = Go("CubeRED_1");

@@ -3,24 +3,7 @@ using Xunit;
 
 public class InGameMenuTests : SceneTest
 {
-	static menu Menu()
-	{
-		menu m = Add<menu>("menu");
-		m.Canvas_InGame_Menu = Go("Canvas_InGame_Menu", false);
-		m.RUS_settings_Prefab = Go("RUS_settings_Prefab", false);
-		m.ENG_settings_Prefab = Go("ENG_settings_Prefab", false);
-		m.brightness_RUS_pref = Go("brightness_RUS_pref", false);
-		m.brightness_ENG_pref = Go("brightness_ENG_pref", false);
-		m.Sound_RUS_pref = Go("Sound_RUS_pref", false);
-		m.Sound_ENG_pref = Go("Sound_ENG_pref", false);
-		m.Control_RUS_pref = Go("Control_RUS_pref", false);
-		m.Control_ENG_pref = Go("Control_ENG_pref", false);
-		m.RUS_menu = Go("RUS_menu", false);
-		m.ENG_menu = Go("ENG_menu", false);
-		m.save_RUS = Go("save_RUS", false);
-		m.save_ENG = Go("save_ENG", false);
-		return m;
-	}
+	static menu Menu() => Wire(Add<menu>("menu"));
 
 	[Fact]
 	public void J3_InGameMenu()
