@@ -11,10 +11,13 @@ public class KeptTests : SceneTest
 		{
 			GameObject first = Go(kept.Name);
 			first.AddComponent(kept);
+			GameObject child = Go(kept == typeof(DontDestroyPlayer) ? "Player_Camera" : "panel");
+			child.transform.parent = first.transform;
 			GameObject levelObject = Go("level object");
 			Application.LoadLevel(2);
 			Host.Frame();
 			Assert.True(Gone(levelObject));
+			Assert.False(Gone(child));
 			GameObject copy = Go(kept.Name);
 			copy.AddComponent(kept);
 			Host.Frame();

@@ -33,7 +33,6 @@ public class MelodyTests : SceneTest
 		door.door.AddComponent<Animator>().enabled = false;
 		door.door.transform.position = new Vector3(5f, 0f, -10f);
 		door.target = door.door.transform;
-		Host.Frame();
 
 		player.transform.position = new Vector3(0f, 0f, -10f);
 		Host.Frame();

@@ -50,19 +50,19 @@ namespace UnityEngine
 				Frame(deltaTime);
 		}
 
-		/// <summary>One frame: input, trigger contacts, FixedUpdate, Start/Update, invokes and coroutines,
-		/// delayed destroys, a pending level load, then the frame's input is cleared.</summary>
+		/// <summary>One frame, in Unity's order: input, Start, FixedUpdate, trigger contacts, Update, invokes
+		/// and coroutines, delayed destroys, a pending level load, then the frame's input is cleared.</summary>
 		public static void Frame(float deltaTime = 0.02f)
 		{
 			frameCount++;
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.now += Time.deltaTime;
 			Input.BeginFrame();
-			Physics.Contacts();
-			foreach (MonoBehaviour b in Running().Where(b => b.started).ToList())
-				if (Runs(b)) Call(b, "FixedUpdate", null);
 			foreach (MonoBehaviour b in Running().Where(b => !b.started).ToList())
 				if (Runs(b)) { b.started = true; Call(b, "Start", null); }
+			foreach (MonoBehaviour b in Running().Where(b => b.started).ToList())
+				if (Runs(b)) Call(b, "FixedUpdate", null);
+			Physics.Contacts();
 			foreach (MonoBehaviour b in Running().Where(b => b.started).ToList())
 				if (Runs(b)) Call(b, "Update", null);
 			foreach (NavMeshAgent agent in scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<NavMeshAgent>().ToList())
@@ -77,7 +77,7 @@ namespace UnityEngine
 			{
 				Application.loadedLevel = pendingLevel.Value;
 				pendingLevel = null;
-				scene.Where(g => !g.keepOnLoad).ToList().ForEach(DestroyNow);
+				scene.Where(g => !Kept(g)).ToList().ForEach(DestroyNow);
 			}
 			Input.EndFrame();
 		}
@@ -114,6 +114,9 @@ namespace UnityEngine
 		}
 
 		internal static void LoadLevel(int index) => pendingLevel = index;
+
+		/// <summary>Kept by DontDestroyOnLoad, or under one so kept.</summary>
+		static bool Kept(GameObject g) => g.keepOnLoad || (g.transform.parent != null && Kept(g.transform.parent.gameObject));
 
 		static IEnumerable<MonoBehaviour> Running() =>
 			scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>();
@@ -301,7 +304,7 @@ namespace UnityEngine
 		public static SystemLanguage systemLanguage =>
 			(Environment.GetEnvironmentVariable("LANG") ?? "").StartsWith("ru", StringComparison.Ordinal) ? SystemLanguage.Russian : SystemLanguage.English;
 
-		/// <summary>At the end of this frame every GameObject not kept by DontDestroyOnLoad goes.</summary>
+		/// <summary>At the end of this frame every GameObject not kept by DontDestroyOnLoad, nor under one so kept, goes.</summary>
 		public static void LoadLevel(int index) => Host.LoadLevel(index);
 		public static void OpenURL(string url) => Host.openedURL = url;
 		public static void Quit() => Host.quitRequested = true;
