@@ -120,9 +120,8 @@ public class alienWP : MonoBehaviour {
 		}
 		
 		
-		// Unlike the check above, this one reads alien_2 and alien_3 rather than alienWP_2 and
-		// alienWP_3.
-		if (Vector3.Distance(transform.position, player.transform.position) <= attackDist && alien_2.playerUp_2 == false && alien_3.playerUp_3 == false)
+		// As the check above, this one reads alienWP_2 and alienWP_3: lift only if neither has.
+		if (Vector3.Distance(transform.position, player.transform.position) <= attackDist && alienWP_2.playerUp_2 == false && alienWP_3.playerUp_3 == false)
 			playerUp = true;
 		
 		

@@ -122,8 +122,8 @@ public class alienWP_2 : MonoBehaviour {
 		}
 		
 		
-		// This lift check reads alien.playerUp and alien_3, not alienWP.
-		if (Vector3.Distance(transform.position, player.transform.position) <= attackDist && alien.playerUp == false && alien_3.playerUp_3 == false)
+		// This lift check reads alienWP.playerUp and alienWP_3, as the check above.
+		if (Vector3.Distance(transform.position, player.transform.position) <= attackDist && alienWP.playerUp == false && alienWP_3.playerUp_3 == false)
 			playerUp_2 = true;
 		
 		// Patrol follows WPs[1] to [5] and back to [1]; coming within player_vis_dist switches to

@@ -116,9 +116,9 @@ public class alienWP_3 : MonoBehaviour {
         }
 
 
-        // Capture starts only if no other creature has already started one.
+        // Capture starts only if no other patroller has already started one.
         if (Vector3.Distance(transform.position,player.transform.position) <= attackDist &&
-            alien_2.playerUp_2 == false && alien.playerUp == false) {
+            alienWP_2.playerUp_2 == false && alienWP.playerUp == false) {
             playerUp_3 = true;
         }
 

@@ -80,4 +80,21 @@ public class CreatureTests : SceneTest
 		Assert.True(Gone(first) && Gone(third));
 		Assert.False(Gone(catcher));
 	}
+
+	[Fact]
+	public void Patrollers_ReachingTogether_OneLifts()
+	{
+		Player(Vector3.zero);
+		cam.gameObject.AddComponent<player_fogRoom>();
+		alienWP first = Creature<alienWP>(new Vector3(0f, 0f, 2f));
+		alienWP_2 second = Creature<alienWP_2>(new Vector3(0f, 0f, -2f));
+		first.WPs = second.WPs = Enumerable.Range(0, 6).Select(i => Go("WP" + i)).ToArray();
+		Host.Frame();
+		Assert.True(alienWP.playerUp ^ alienWP_2.playerUp_2);
+		Host.Run(7.9f);
+		Assert.True(Gone(first) ^ Gone(second));
+		Assert.Equal(0, Application.loadedLevel);
+		Host.Run(0.2f);
+		Assert.Equal(3, Application.loadedLevel);
+	}
 }
