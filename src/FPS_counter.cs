@@ -28,9 +28,9 @@ public class FPS_counter : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		timeleft -= Time.deltaTime;
+		timeleft -= Time.unscaledDeltaTime;
 		// Multiplying by timeScale makes the readout 0 while the menu pauses time.
-		accum += Time.timeScale / Time.deltaTime;
+		accum += Time.timeScale / Time.unscaledDeltaTime;
 		frames++;
 		if (!(timeleft > 0))
 		{

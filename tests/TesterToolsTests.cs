@@ -21,6 +21,12 @@ public class TesterToolsTests : SceneTest
 		Assert.True(testers.Canvas_menu_for_testers.activeSelf && testers.FPS_counter.activeSelf);
 		Host.Run(0.52f, 0.04f);
 		Assert.Equal("25", fps.text);
+		Time.timeScale = 0f;
+		Host.Run(0.52f, 0.04f);
+		Assert.Equal("0", fps.text);
+		Time.timeScale = 1f;
+		Host.Run(0.52f, 0.04f);
+		Assert.Equal("25", fps.text);
 		tools.SendMessage("Back_to_Game");
 		tools.SendMessage("Show_FPS");
 		Host.Frame();

@@ -55,6 +55,7 @@ namespace UnityEngine
 		public static void Frame(float deltaTime = 0.02f)
 		{
 			frameCount++;
+			Time.unscaledDeltaTime = deltaTime;
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.now += Time.deltaTime;
 			Input.BeginFrame();
@@ -94,6 +95,7 @@ namespace UnityEngine
 			Application.loadedLevel = 0;
 			Time.now = 0;
 			Time.deltaTime = 0;
+			Time.unscaledDeltaTime = 0;
 			Time.timeScale = 1;
 			Input.queuedTouches.Clear();
 			Input.queuedKeys.Clear();
@@ -248,6 +250,7 @@ namespace UnityEngine
 		internal static double now;
 		public static float time => (float)now;
 		public static float deltaTime { get; internal set; }
+		public static float unscaledDeltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 	}
 
