@@ -17,13 +17,13 @@ public class start_background : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fades from red and black to the transparent colours over 1/speed_color seconds of game time,
-	/// e.g. 10 s at 0.1; Time.time ignores the time scale of 0 set by the menu? No, it stops, so
-	/// the fade waits until time resumes.
+	/// Fades from red and black to the transparent colours over 1/speed_color seconds of game time
+	/// since the level loaded, e.g. 10 s at 0.1; that time stops at the time scale of 0 set by the
+	/// menu, so the fade waits until time resumes.
 	/// </summary>
 	public virtual void Update()
 	{
-		Start_background.color = Color.Lerp(Color_RED,Color_0,Time.time*speed_color);
-		Start_Text.color = Color.Lerp(Color_Black,Color_Black_0,Time.time*speed_color);
+		Start_background.color = Color.Lerp(Color_RED,Color_0,Time.timeSinceLevelLoad*speed_color);
+		Start_Text.color = Color.Lerp(Color_Black,Color_Black_0,Time.timeSinceLevelLoad*speed_color);
 	}
 }

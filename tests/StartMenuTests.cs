@@ -9,6 +9,10 @@ public class StartMenuTests : SceneTest
 	public void J1_StartMenuOpening()
 	{
 		Environment.SetEnvironmentVariable("LANG", "ru_RU.UTF-8");
+		// The menu level loads after 20 s of play, e.g. back from a level a tester opened.
+		Host.Run(20f);
+		Application.LoadLevel(0);
+		Host.Frame();
 		StartMenuLevel level = new StartMenuLevel();
 		Host.Run(1f);
 		Assert.Equal("Russian", PlayerPrefs.GetString("Selected_Language"));

@@ -77,6 +77,7 @@ namespace UnityEngine
 			if (pendingLevel.HasValue)
 			{
 				Application.loadedLevel = pendingLevel.Value;
+				Time.levelLoaded = Time.now;
 				pendingLevel = null;
 				scene.Where(g => !Kept(g)).ToList().ForEach(DestroyNow);
 			}
@@ -94,6 +95,7 @@ namespace UnityEngine
 			frameCount = 0;
 			Application.loadedLevel = 0;
 			Time.now = 0;
+			Time.levelLoaded = 0;
 			Time.deltaTime = 0;
 			Time.unscaledDeltaTime = 0;
 			Time.timeScale = 1;
@@ -248,7 +250,9 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static double now;
+		internal static double levelLoaded;
 		public static float time => (float)now;
+		public static float timeSinceLevelLoad => (float)(now - levelLoaded);
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
