@@ -42,18 +42,21 @@ public class bear_OnHand : MonoBehaviour
 				}
 			}
 		}
-		// While within pictureDist of a picture, the eyes are turned on every frame and an
-		// Eyes_Off call is queued every frame, so they stay on until 2 s after leaving.
+		// While within pictureDist of a picture, the eyes are turned on every frame and the
+		// pending Eyes_Off call is queued again, so they stay on until 2 s after leaving.
 		if(Vector3.Distance(transform.position, picture_1.transform.position) <= pictureDist){
 			eyes.SetActive(true);
+			CancelInvoke("Eyes_Off");
 			Invoke("Eyes_Off", 2);
 		}
 		if(Vector3.Distance(transform.position, picture_2.transform.position) <= pictureDist){
 			eyes.SetActive(true);
+			CancelInvoke("Eyes_Off");
 			Invoke("Eyes_Off", 2);
 		}
 		if(Vector3.Distance(transform.position, picture_3.transform.position) <= pictureDist){
 			eyes.SetActive(true);
+			CancelInvoke("Eyes_Off");
 			Invoke("Eyes_Off", 2);
 		}
 	}

@@ -68,6 +68,8 @@ public class MelodyTests : SceneTest
 		bearInHand.transform.position = new Vector3(0.5f, 0f, 1f);
 		Host.Frame();
 		Assert.True(held.eyes.activeSelf);
+		Host.Run(2.5f);
+		Assert.True(held.eyes.activeSelf);
 		bearInHand.transform.position = new Vector3(0f, -3f, 0f);
 		Host.Run(2.1f);
 		Assert.False(held.eyes.activeSelf);
