@@ -95,7 +95,10 @@ public class menu : MonoBehaviour
                 menu_On = true;
                 for (int i = 0; i < sounds.Length; i++)
                 {
-                    sounds[i].Pause();
+                    if (sounds[i] != null)
+                    {
+                        sounds[i].Pause();
+                    }
                 }
             }
             else
@@ -103,7 +106,10 @@ public class menu : MonoBehaviour
                 menu_On = false;
                 for (int j = 0; j < sounds.Length; j++)
                 {
-                    sounds[j].UnPause();
+                    if (sounds[j] != null)
+                    {
+                        sounds[j].UnPause();
+                    }
                 }
             }
             // Closing or opening the menu always hides both settings panels, so they never stay
@@ -309,7 +315,10 @@ public class menu : MonoBehaviour
         ENG_settings_Prefab.SetActive(false);
         for (int i = 0; i < sounds.Length; i++)
         {
-            sounds[i].UnPause();
+            if (sounds[i] != null)
+            {
+                sounds[i].UnPause();
+            }
             Debug.Log("ПАУЗА ЗВУКА ВЫКЛЮЧЕНА");
         }
     }

@@ -14,12 +14,14 @@ public class InGameMenuTests : SceneTest
 		menu m = Menu();
 		AudioSource music = Add<AudioSource>("music");
 		music.Play();
+		AudioSource shot = Add<AudioSource>("shot");
 		Host.Frame();
 		Assert.Equal(3, PlayerPrefs.GetInt("loaded_level_ID"));
 		Assert.True(m.save_ENG.activeSelf && m.ENG_menu.activeSelf);
 		Assert.False(m.save_RUS.activeSelf || m.RUS_menu.activeSelf);
 		Assert.Equal(1f, AudioListener.volume);
 		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
+		Object.Destroy(shot.gameObject);
 		Host.Run(3f);
 		Assert.True(Gone(m.save_ENG) && Gone(m.save_RUS));
 

@@ -58,10 +58,17 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = true; paused = false; }
-		public void Pause() { paused = isPlaying; isPlaying = false; }
-		public void UnPause() { isPlaying |= paused; paused = false; }
-		public void Stop() { isPlaying = paused = false; }
+		public void Play() { Live(); isPlaying = true; paused = false; }
+		public void Pause() { Live(); paused = isPlaying; isPlaying = false; }
+		public void UnPause() { Live(); isPlaying |= paused; paused = false; }
+		public void Stop() { Live(); isPlaying = paused = false; }
+
+		// As in Unity, a destroyed source can no longer be played, paused or stopped.
+		void Live()
+		{
+			if (destroyed)
+				throw new InvalidOperationException("The AudioSource " + name + " was destroyed and is still being used.");
+		}
 	}
 
 	public class Animator : Behaviour
