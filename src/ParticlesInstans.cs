@@ -12,11 +12,10 @@ public class ParticlesInstans : MonoBehaviour
 	public bool instCycle;
 
 	/// <summary>
-	/// Static, so every ParticlesInstans shares one counter, and each cycling instance advances it
-	/// every frame.
+	/// Each cycling instance advances its own counter every frame.
 	/// </summary>
 	[NonSerialized]
-	public static float _timeCounterValue;
+	public float _timeCounterValue;
 
 	public float _timer;
 
@@ -35,7 +34,7 @@ public class ParticlesInstans : MonoBehaviour
 		if (instCycle)
 		{
 			_timeCounterValue += Time.deltaTime;
-			// Spawns when the shared counter passes _timer, placed instDist units ahead of this
+			// Spawns when its counter passes _timer, placed instDist units ahead of this
 			// object along its forward axis.
 			if (!(_timeCounterValue <= _timer))
 			{

@@ -237,7 +237,8 @@ public class menu : MonoBehaviour
     }
 
     /// <summary>
-    /// Any language other than exactly "Russian" or "English" toggles neither panel.
+    /// Any language other than exactly "Russian" toggles the English panel, as Start shows the
+    /// English menu then.
     /// </summary>
     public virtual void Settings()
     {
@@ -252,7 +253,7 @@ public class menu : MonoBehaviour
                 RUS_settings_Prefab.SetActive(true);
             }
         }
-        if (PlayerPrefs.GetString("Selected_Language") == "English")
+        else
         {
             if (ENG_settings_Prefab.activeSelf)
             {

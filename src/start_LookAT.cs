@@ -21,11 +21,10 @@ public float time_of_destroy_script = 2f;
 
 	public void Update () {
 
-	// Arguments are in reverse order, so each frame the result leans towards the look target, not
-	// the current rotation.
+	// Each frame turns a part of the way from the current rotation towards the look target.
 	transform.rotation = Quaternion.Slerp(
-	Quaternion.LookRotation(start_lookAt_point.transform.position - transform.position), 
-	transform.rotation, Time.deltaTime * rotSpeed);
+	transform.rotation,
+	Quaternion.LookRotation(start_lookAt_point.transform.position - transform.position), Time.deltaTime * rotSpeed);
 
 	}
 

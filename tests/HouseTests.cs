@@ -78,9 +78,9 @@ public class HouseTests : SceneTest
 
 		Host.Run(1f);
 		Assert.False(control.enabled);
-		Assert.True(Vector3.Distance(cam.transform.forward, Vector3.right) < 0.05f);
 		Host.Run(1.1f);
 		Assert.True(control.enabled);
+		Assert.True(Vector3.Distance(cam.transform.forward, Vector3.right) < 0.05f);
 		Assert.True(cam.GetComponent<start_LookAT>() == null);
 		chain.SendMessage("Hint_1_s5_ON");
 		Assert.True(light.hint_1_s5.activeSelf && light.hint_1_s5_ENG_text.activeSelf);
