@@ -32,9 +32,9 @@ public class FPS_counter : MonoBehaviour
 		// Multiplying by timeScale makes the readout 0 while the menu pauses time.
 		accum += Time.timeScale / Time.unscaledDeltaTime;
 		frames++;
-		if (!(timeleft > 0))
+		if (timeleft <= 0)
 		{
-			((Text)GetComponent(typeof(Text))).text = string.Empty + (accum / frames).ToString("f0");
+			((Text)GetComponent(typeof(Text))).text = (accum / frames).ToString("f0");
 			timeleft = updateInterval;
 			accum = 0;
 			frames = 0;

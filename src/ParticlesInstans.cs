@@ -36,7 +36,7 @@ public class ParticlesInstans : MonoBehaviour
 			_timeCounterValue += Time.deltaTime;
 			// Spawns when its counter passes _timer, placed instDist units ahead of this
 			// object along its forward axis.
-			if (!(_timeCounterValue <= _timer))
+			if (_timeCounterValue > _timer)
 			{
 				_timeCounterValue = 0;
 				UnityEngine.Object.Instantiate(instPart, transform.position + transform.TransformDirection(Vector3.forward) * instDist, transform.rotation);

@@ -110,7 +110,7 @@ public class alien : MonoBehaviour {
 	
 	public virtual void OnAttack (){
 		
-		cubeRED_effect.gameObject.SetActive(true);
+		cubeRED_effect.SetActive(true);
 		
 		playerAnimator.enabled = true;
 		

@@ -162,7 +162,7 @@ public class alienWP : MonoBehaviour {
 		
 		
 		sound_PLAYER_UP.SetActive(true);
-		cubeRED_effect.gameObject.SetActive(true);
+		cubeRED_effect.SetActive(true);
 		
 		playerAnimator.enabled = true;
 		

@@ -163,7 +163,7 @@ public class alienWP_2 : MonoBehaviour {
 		
 		
 		sound_PLAYER_UP.SetActive(true);
-		cubeRED_effect.gameObject.SetActive(true);
+		cubeRED_effect.SetActive(true);
 		
 		playerAnimator.enabled = true;
 		

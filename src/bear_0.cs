@@ -5,7 +5,7 @@ using UnityStandardAssets.Characters.FirstPerson;
 [System.Serializable]
 public class bear_0 : MonoBehaviour
 {
-	private object layerMask;
+	private int layerMask;
 	private RaycastHit hit;
 	private GameObject BEAR_HEAD;
 	private GameObject playerCamera;
@@ -50,7 +50,7 @@ public class bear_0 : MonoBehaviour
 		for (int t = 0; t < Input.touchCount; t++){ 
 			if(Input.GetTouch(t).phase == TouchPhase.Began){ 
 				Ray ray = playerCamera.GetComponent<Camera>().ScreenPointToRay(Input.GetTouch(t).position);
-				if(Physics.Raycast(ray, out hit, 20, (int) layerMask) && (hit.collider.gameObject.name == "bear_0")){
+				if(Physics.Raycast(ray, out hit, 20, layerMask) && (hit.collider.gameObject.name == "bear_0")){
 					if (hit.distance > 2)
 					{
 						if(PlayerPrefs.GetString ("Selected_Language") == "Russian")

@@ -11,7 +11,7 @@ public class bear_01 : MonoBehaviour
 	private RaycastHit hit;
 	public GameObject TextTooFar_RUS;
 	public GameObject TextTooFar_ENG;
-	private object layerMask;
+	private int layerMask;
 	// sounds
 	public AudioSource _melody;
 	
@@ -27,7 +27,7 @@ public class bear_01 : MonoBehaviour
 		 if(Input.GetTouch(t).phase == TouchPhase.Began){  
 			Ray ray = playerCamera.GetComponent<Camera>().ScreenPointToRay(Input.GetTouch(t).position);
 			// Touches on any bear-layer object other than "bear_01" are ignored.
-			if(Physics.Raycast(ray, out hit, 20, (int) layerMask) && (hit.collider.gameObject.name == "bear_01")){
+			if(Physics.Raycast(ray, out hit, 20, layerMask) && (hit.collider.gameObject.name == "bear_01")){
 				if (hit.distance > 2)
 				{
 					if(PlayerPrefs.GetString ("Selected_Language") == "Russian")

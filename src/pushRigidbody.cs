@@ -22,16 +22,13 @@ public class pushRigidbody : MonoBehaviour
 		}
 		// Hits moving downward more steeply than -0.3 are ignored, so standing on or landing on a
 		// body does not shove it.
-		if (!(hit.moveDirection.y >= -0.3f))
+		if (hit.moveDirection.y < -0.3f)
 		{
 			return;
 		}
-		float pushX = hit.moveDirection.x;
 		// Vertical push is dropped, so bodies are only moved horizontally, at pushPower times the
 		// walking direction.
-		float pushY = 0;
-		Vector3 moveDirection = hit.moveDirection;
-		Vector3 vector = new Vector3(pushX, pushY, moveDirection.z);
-		attachedRigidbody.velocity = vector * pushPower;
+		Vector3 pushDir = new Vector3(hit.moveDirection.x, 0, hit.moveDirection.z);
+		attachedRigidbody.velocity = pushDir * pushPower;
 	}
 }
