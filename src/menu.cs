@@ -74,8 +74,8 @@ public class menu : MonoBehaviour
         }
         RUS_settings_Prefab.SetActive(false);
         ENG_settings_Prefab.SetActive(false);
-        // -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen awake during play.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen awake during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Only AudioSources that exist at Start are captured; sources created later are never
         // paused or resumed by this menu.
         sounds = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
