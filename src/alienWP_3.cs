@@ -102,9 +102,9 @@ public class alienWP_3 : MonoBehaviour {
 
             // _time grows by deltaTime/upSpeed, so with upSpeed 3 the camera rises from 0.8 to
             // camUP over 3 seconds and then stays there.
-            float t = Mathf.Lerp (0.8f,camUP,_time);
+            float height = Mathf.Lerp (0.8f,camUP,_time);
 
-            playerCamera.transform.localPosition = new Vector3 (playerCamera.transform.localPosition.x, t,
+            playerCamera.transform.localPosition = new Vector3 (playerCamera.transform.localPosition.x, height,
                                                                 playerCamera.transform.localPosition.z);
          
          

@@ -85,9 +85,9 @@ public class alien_2 : MonoBehaviour {
 
             // Camera height eases from 0.8 to camUP; with upSpeed 3 the rise takes 3 seconds, and
             // the Lerp clamps after that.
-            float t = Mathf.Lerp (0.8f,camUP,_time);
+            float height = Mathf.Lerp (0.8f,camUP,_time);
 
-            playerCamera.transform.localPosition = new Vector3 (playerCamera.transform.localPosition.x, t,
+            playerCamera.transform.localPosition = new Vector3 (playerCamera.transform.localPosition.x, height,
                                                                 playerCamera.transform.localPosition.z);
          
          

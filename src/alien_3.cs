@@ -84,9 +84,9 @@ public class alien_3 : MonoBehaviour {
 
 
             // With upSpeed 3 the camera reaches camUP after 3 seconds; the Lerp clamps after that.
-            float t = Mathf.Lerp (0.8f,camUP,_time);
+            float height = Mathf.Lerp (0.8f,camUP,_time);
 
-            playerCamera.transform.localPosition = new Vector3 (playerCamera.transform.localPosition.x, t,
+            playerCamera.transform.localPosition = new Vector3 (playerCamera.transform.localPosition.x, height,
                                                                 playerCamera.transform.localPosition.z);
          
          

@@ -5,7 +5,7 @@ public class testttt : MonoBehaviour {
 
 	public void Start () {
 
-	StartCoroutine(Fuck());
+	StartCoroutine(Blink());
 
 	}
 
@@ -16,7 +16,7 @@ public class testttt : MonoBehaviour {
 	/// <summary>
 	/// Hides the renderer after 2 s, shows it after 4 s, hides it again after 9 s.
 	/// </summary>
-	public IEnumerator Fuck () {
+	public IEnumerator Blink () {
 
 	yield return new WaitForSeconds (2f);
 
