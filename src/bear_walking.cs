@@ -39,7 +39,7 @@ public class bear_walking : MonoBehaviour
 		bearHead.transform.LookAt(lookAt_target);
 		agent.SetDestination(player.transform.position);
 		playerCamera.transform.LookAt(gameObject.transform);
-		// Inside jumpDist the bear is hidden and Eyes... the player animator plays;
+		// Inside jumpDist the bear is hidden and the player animator plays;
 		// BearAndGhost_OFF runs time_B_And_G_OFF seconds later, queued again each frame until
 		// then.
 		if(Vector3.Distance(transform.position, player.transform.position) <= jumpDist){

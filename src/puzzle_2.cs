@@ -70,7 +70,10 @@ _light_1.light_1_lookOFF = false;
 Invoke("Light_FINAL_ANIM", final_anim_time);
 }
 
-public void Light_FINAL_ANIM() => light_Animator.SetBool("light_FINAL", true);
+public void Light_FINAL_ANIM()
+{
+light_Animator.SetBool("light_FINAL", true);
+}
 
 /// <summary>
 /// Loads the scene with build index level_6_ID.
